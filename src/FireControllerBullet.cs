@@ -1,0 +1,118 @@
+using UnityEngine;
+
+public class FireControllerBullet : MonoBehaviour {
+    public Transform Crosshair;
+    public GameObject bullet;
+    private float t;
+    private Rect RectFire;
+    private Rect RectFireN;
+    private Rect RectFireP;
+    public Texture Fire;
+    private Vector3 bulletDirection;
+    private float angle;
+    public float FireForce;
+    void Start() {
+        t = Time.time;
+        RectFireN = new Rect(Screen.width * 0.85f, Screen.height * 0.77f, Screen.height * 0.20f, Screen.height * 0.19f);
+        RectFireP = new Rect(Screen.width * 0.838f, Screen.height * 0.765f, Screen.height * 0.22f, Screen.height * 0.195f);
+        RectFire = RectFireN;
+        TouchHandler.stimulateMouseTouches = true;
+        TouchHandler.SharedHandler().onTouchesBegin += Begin1;
+        TouchHandler.SharedHandler().onTouchesEnded += Ended1;
+        TouchHandler.SharedHandler().onTouchesCancelled += Cancelled1;
+        TouchHandler.SharedHandler().onTouchesMoved += Moved1;
+        TouchHandler.SharedHandler().onTouchesStationary += Stationary1;
+    }
+
+    void Begin1(int fid , Vector2 pos){
+        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+            RectFire = RectFireP;
+            if (PlayerPrefs.GetInt("sound", 1) == 1) {
+                audio.Play();
+            }
+            GameObject bullet1 =  (GameObject)Instantiate(bullet, transform.position, transform.rotation);
+            if (bulletDirection == Vector3.zero) {
+                bullet1.rigidbody.AddForce(transform.forward * 15000);
+            } else {
+                bullet1.rigidbody.AddForce(bulletDirection * FireForce);
+            }
+        }
+    }
+    void Ended1(int fid , Vector2 pos){
+        RectFire = RectFireN;
+    }
+    void Cancelled1(int fid , Vector2 pos){
+        RectFire = RectFireN;
+    }
+    void Moved1(int fid , Vector2 pos){
+        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+            RectFire = RectFireP;
+            if (t + 0.2f > Time.time) {
+                return;
+            }
+
+            if (PlayerPrefs.GetInt("sound", 1) == 1) {
+                audio.Play();
+            }
+            GameObject bullet1 =  (GameObject)Instantiate(bullet, transform.position, transform.rotation);
+            if (bulletDirection == Vector3.zero) {
+                bullet1.rigidbody.AddForce(transform.forward * 15000);
+            } else {
+                bullet1.rigidbody.AddForce(bulletDirection * FireForce);
+            }
+            t = Time.time;
+        }
+        else{RectFire = RectFireN;}
+    }
+    void Stationary1(int fid , Vector2 pos){
+        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+            RectFire = RectFireP;
+            if (t + 0.2f > Time.time) {
+                return;
+            }
+
+            if (PlayerPrefs.GetInt("sound", 1) == 1) {
+                audio.Play();
+            }
+            GameObject bullet1=  (GameObject)Instantiate(bullet, transform.position, transform.rotation);
+            if (bulletDirection == Vector3.zero) {
+                bullet1.rigidbody.AddForce(transform.forward * 15000);
+            } else {
+                bullet1.rigidbody.AddForce(bulletDirection * FireForce);
+            }
+            t = Time.time;
+        }
+        else{RectFire = RectFireN;}
+    }
+
+    void OnDestroy()
+    {
+    }
+
+    void Update() {
+        transform.LookAt(Crosshair);
+        RaycastHit hit;
+
+        if (Physics.Raycast(Crosshair.position, -Crosshair.forward, out hit)) {
+            Debug.DrawLine(Crosshair.position, hit.point, Color.red);
+            bulletDirection = hit.point - transform.position;
+        } else {
+            bulletDirection = new Vector3(0, 0, 0);
+        }
+        float cosAngle = Vector3.Dot(transform.forward, transform.parent.forward);
+        cosAngle /= transform.forward.magnitude * transform.parent.forward.magnitude;
+        float angleI = Mathf.Acos(cosAngle);
+        angle = angleI * 180 / Mathf.PI;
+        if (angle >= 0 && angle <= 22) {
+            Crosshair.gameObject.renderer.enabled = true;
+        } else {
+            Crosshair.gameObject.renderer.enabled = false;
+        }
+    }
+
+    void OnGUI() {
+        if (!Pause.p) {
+            GUI.DrawTexture(RectFire, Fire);
+        }
+    }
+}

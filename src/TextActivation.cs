@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class TextActivation : MonoBehaviour {
+
+	public GameObject Description;
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	/// <summary>
+	/// Description mirrors this object's active state; the check lets it stay unassigned.
+	/// </summary>
+	void OnEnable()
+	{
+		if(Description)
+		Description.SetActive(true);
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnDisable()
+	{
+		if(Description)
+		Description.SetActive(false);
+		
+	}
+}

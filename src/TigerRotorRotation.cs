@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class TigerRotorRotation : MonoBehaviour {
+
+	public int speed;
+	public bool x;
+	public bool y;
+	public bool z;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// z wins over x; the y flag is never read and the Y axis is the fallback when neither is
+		// set.
+		if(z)
+		{
+			transform.Rotate(0,0,Time.deltaTime*speed);
+		}
+		else if(x)
+		{
+			transform.Rotate(Time.deltaTime*speed,0,0);
+		}
+		else {
+			transform.Rotate(0,Time.deltaTime*speed,0);
+
+		}
+	}
+}
