@@ -36,6 +36,7 @@ public class FireControllerBullet : MonoBehaviour {
             } else {
                 bullet1.rigidbody.AddForce(bulletDirection * FireForce);
             }
+            t = Time.time;
         }
     }
     void Ended1(int fid , Vector2 pos){

@@ -1,0 +1,12 @@
+// Stand-in for UnityEngine.Vector2 (the engine is not available here): a point on the screen.
+namespace UnityEngine {
+	public struct Vector2 {
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y) {
+			this.x = x;
+			this.y = y;
+		}
+	}
+}
