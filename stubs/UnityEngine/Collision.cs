@@ -4,8 +4,6 @@ namespace UnityEngine {
 	public class Collision {
 		public GameObject gameObject;
 		public Collider collider;
-		public Rigidbody rigidbody;
-		public Transform transform;
 		public ContactPoint[] contacts;
 	}
 }

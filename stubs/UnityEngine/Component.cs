@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Component (the engine is not available here): a part of a GameObject.
-using System;
-
 namespace UnityEngine {
 	public class Component : Object {
 		internal GameObject gameObjectLink;
@@ -17,10 +15,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() where T : Component {
 			return gameObjectLink.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type) {
-			return gameObjectLink.GetComponent(type);
 		}
 
 		public T GetComponentInChildren<T>() where T : Component {

@@ -10,7 +10,7 @@ namespace UnityEngine {
 			log.Add(message == null ? "Null" : message.ToString());
 		}
 
-		public static void LogError(object message) {
+		internal static void LogError(object message) {
 			Log("Error: " + message);
 		}
 

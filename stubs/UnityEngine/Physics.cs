@@ -103,7 +103,7 @@ namespace UnityEngine {
 
 		static void Tell(Collider to, Collider other, Vector3 point, string message) {
 			var collision = new Collision {
-				gameObject = other.gameObject, collider = other, rigidbody = other.body, transform = other.transform,
+				gameObject = other.gameObject, collider = other,
 				contacts = new[] { new ContactPoint { point = point } }
 			};
 			foreach (Component c in to.gameObject.components.ToArray()) {
