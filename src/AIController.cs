@@ -25,7 +25,7 @@ public class AIController : MonoBehaviour {
 		}
 		Vector3 direction = (target.transform.position - transform.position).normalized;
 		Vector3 local = transform.InverseTransformDirection(direction);
-		flight.TurnControl(Mathf.Clamp(local.x * 4, -1, 1));
+		flight.TurnControl(local.z < 0 ? (local.x < 0 ? -1 : 1) : Mathf.Clamp(local.x * 4, -1, 1));
 		flight.AxisControl(new Vector2(0, Mathf.Clamp(-local.y * 4, -1, 1)));
 		flight.SpeedUp();
 		

@@ -16,7 +16,7 @@ public class SmoothFollowBB1 : MonoBehaviour {
 			Destroy(gameObject);
 			return;
 		}
-		transform.position = target.position - target.forward.normalized*distance + new Vector3(0,-7,0);
+		transform.position = target.position - -target.forward.normalized*distance + new Vector3(0,-7,0);
 		transform.LookAt (target);
 	}
 	

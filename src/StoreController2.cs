@@ -508,6 +508,7 @@ public class StoreController2 : MonoBehaviour {
         {
 		// No ad ready: the player sees the error panel and no reward is pending.
 		errorPanel.SetActive(true);
+		rewardedVideoBool = false;
             SALogger.Log("UnityAD Failed to Fetch");
         }
     }

@@ -344,6 +344,11 @@ public class MenuTests : SceneTest {
 		Assert.True(s.errorPanel.activeSelf);
 		s.closeErrorPanel();
 		Assert.False(s.errorPanel.activeSelf);
+		// No reward is left pending: a later ad pays nothing.
+		Ads.adReady = true;
+		s.ShowUnityADS();
+		Engine.Frame();
+		Assert.Equal("1500", s.DollarText.text);
 		s.ShowVideoDialog();
 		Assert.True(s.Videodialog.activeSelf);
 		s.CloseVideoDialog();

@@ -346,12 +346,13 @@ public class MissionTests : SceneTest {
 		var f = e.AddComponent<FlightSystem>();
 		var h = e.AddComponent<FlightOnHit>(); var ai = e.AddComponent<AIController>();
 		f.enabled = h.enabled = ai.enabled = false;
-		e.AddComponent<HeliActivation>().ActivationDistance = 100;
+		e.AddComponent<HeliActivation>().ActivationDistance = 150;
 		var l = Launcher(e, 0, 50);
 		Run(0.5f);
 		Assert.False(ai.enabled);
-		player.transform.position = V(40, 0, 80);
-		Run(2);
+		// Dead astern: it turns back to the player.
+		player.transform.position = V(0, 0, -100);
+		Run(5);
 		Assert.True(f.enabled && h.enabled && ai.enabled && l.Ammo < 50 && Vector3.Distance(e.transform.position, player.transform.position) < 60);
 	}
 
@@ -446,14 +447,15 @@ public class MissionTests : SceneTest {
 		var t = Body("Helper", "Camhelper", V(0, 10, 0));
 		var a = Make<SmoothFollowBB>();
 		var b = Make<SmoothFollowBB1>();
-		a.distance = b.distance = 10; b.target = t.transform;
+		var u = Body("Heli", "Untagged", V(-40, 30, 100));
+		u.transform.rotation = Quaternion.Euler(0, 180, 0);
+		a.distance = 10; b.distance = 12; b.target = u.transform;
 		Run();
 		Near(V(0, 10, -10), a.transform.position);
-		Vector3 behind = b.transform.position;
-		Object.Destroy(t);
+		Near(V(-40, 23, 88), b.transform.position);
+		Object.Destroy(t); Object.Destroy(u);
 		Frames(2);
 		Assert.True(!a && !b);
-		Near(V(0, 3, -10), behind);
 	}
 
 	[Fact]
@@ -479,7 +481,9 @@ public class MissionTests : SceneTest {
 	public void G28_velocityMinimizer () {
 		var v = Make<velocityMinimizer>();
 		var r = v.gameObject.AddComponent<Rigidbody>();
+		r.useGravity = false; r.velocity = V(0, 0, 8);
 		Run();
+		Assert.Equal(8, r.velocity.magnitude, 3);
 		v.Invoke("off", 0);
 		Run(0.2f);
 		Assert.True(r.isKinematic);

@@ -4,7 +4,8 @@ namespace UnityEngine {
 	public class Rigidbody : Component {
 		internal Vector3 force;
 
-		public Vector3 velocity;
+		// A property, as in the engine: reading it gives a copy.
+		public Vector3 velocity { get; set; }
 		public float mass = 1;
 		public bool useGravity = true;
 		public bool isKinematic;
