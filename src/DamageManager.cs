@@ -16,6 +16,7 @@ public class DamageManager : MonoBehaviour {
 		// each hit, before the HP check.
 		if(this.gameObject != Target && this.gameObject.GetComponentInChildren<WeaponLauncher>() != null)
 		{
+			CancelInvoke();
 			InvokeRepeating("attack",0,0.5f);
 			Invoke("stopAttack",3f);
 		}

@@ -79,7 +79,7 @@ public class Missions : MonoBehaviour {
 				asyncvar = Application.LoadLevelAsync (name);
 				Load ();
 			}
-			check = true;
+			check = asyncvar != null;
 		}
 	}
 	IEnumerator Load()

@@ -33,7 +33,7 @@ public class StoreController : MonoBehaviour {
 		} else if (CurrentHeli.name == "Gunship") {
 			Price.text = tex + "40000$";
 		} else if (CurrentHeli.name == "Cobra") {
-			Price.text = tex + "60000$";
+			Price.text = tex + "300000$";
 		} else {
 			Price.text = tex + "100000+ $";
 		}

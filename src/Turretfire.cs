@@ -55,7 +55,7 @@ public class Turretfire : MonoBehaviour {
 				if(direction2>0.9f)
 				{
 					// t holds the last shot time, so shots are at least delay seconds apart.
-					if(weapon && t+delay>Time.time)
+					if(!weapon || t+delay>Time.time)
 					return ;
 					weapon.Shoot();
 					t=Time.time;

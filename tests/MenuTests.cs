@@ -393,6 +393,7 @@ public class MenuTests : SceneTest {
 		PlayerPrefs.SetInt("Unlockedmissions", 3);
 		Missions m = Make<Missions>();
 		Engine.Frame();
+		m.LoadLevel("scene3");
 		m.LoadLevel("scene2");
 		m.LoadLevel("GamePlay1");
 		Frames(2);
@@ -467,10 +468,10 @@ public class MenuTests : SceneTest {
 			new[] { "Tiger", "1", "9999", "22000$", have + ", 1, 9999" },
 			new[] { "Tiger", "0", "21999", "22000$", poor + ", 0, 21999" },
 			new[] { "Mi28", "0", "99999", "100000+ $", "cant get this in beginner level, 0, 99999" },
-			new[] { "Cobra", "1", "9999", "60000$", have + ", 1, 9999" },
-			new[] { "Cobra", "0", "59999", "60000$", poor + ", 0, 59999" },
+			new[] { "Cobra", "1", "9999", "300000$", have + ", 1, 9999" },
+			new[] { "Cobra", "0", "299999", "300000$", poor + ", 0, 299999" },
 			new[] { "Tiger", "0", "22500", "22000$", got + ", 1, 500" },
-			new[] { "Cobra", "0", "300500", "60000$", got + ", 1, 500" } }) {
+			new[] { "Cobra", "0", "300500", "300000$", got + ", 1, 500" } }) {
 			PlayerPrefs.SetInt("tigerstat", int.Parse(r[1]));
 			PlayerPrefs.SetInt("Cobrastat", int.Parse(r[1]));
 			PlayerPrefs.SetInt("cash", int.Parse(r[2]));

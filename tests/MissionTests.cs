@@ -165,7 +165,7 @@ public class MissionTests : SceneTest {
 		var f = Make<FireControllerBullet>("Gun");
 		Rig(f, f.Crosshair);
 		f.bullet = Prefab("Bullet");
-		Run();
+		Run(0.5f);
 		Touch(720, 400, 25);
 		Assert.Equal(3, All("arms").Length);
 		f.Crosshair.localPosition = V(0, 0, -40);
