@@ -492,15 +492,15 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G29_hfhhf () {
-		var h = Make<hfhhf>();
+	public void G29_MoveForward () {
+		var h = Make<MoveForward>();
 		Run(1);
 		Assert.Equal(10, h.transform.position.z, 2);
 	}
 
 	[Fact]
-	public void G30_testeeee () {
-		Make<testeeee>();
+	public void G30_LerpTest () {
+		Make<LerpTest>();
 		Run();
 		Assert.Equal("11", Assert.Single(Debug.log));
 	}

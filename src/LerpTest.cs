@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class testeeee : MonoBehaviour {
+public class LerpTest : MonoBehaviour {
 	public float minimum = 10f;
 	public float maximum = 20f;
 
