@@ -35,7 +35,7 @@ public class DamageManager : MonoBehaviour {
 		if(HP<=0){
 			
 			// Death handlers run before Dead() destroys the object.
-			if((bool)this.gameObject.GetComponent<FlightOnDead>()){
+			if(this.gameObject.GetComponent<FlightOnDead>()){
 				
 				this.gameObject.GetComponent<FlightOnDead>().OnDead(killer);
 			}
@@ -45,12 +45,12 @@ public class DamageManager : MonoBehaviour {
 	}
 	void Dead(){
 		
-		if((bool)Effect){
+		if(Effect){
 		
 			GameObject obj=(GameObject)Instantiate(Effect,transform.position,Quaternion.identity);
 		
 			// The effect inherits the body's velocity so it keeps moving with the wreck.
-			if((bool)rigidbody && (bool)obj.rigidbody){
+			if(rigidbody && obj.rigidbody){
 			
 				obj.rigidbody.velocity=rigidbody.velocity;
 			

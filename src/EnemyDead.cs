@@ -11,7 +11,7 @@ public class EnemyDead : FlightOnDead {
 	public override void OnDead(GameObject killer){
 		
 		// Score is added only when the killer carries a PlayerManager.
-		if((bool)killer && (bool)killer.gameObject.GetComponent<PlayerManager>()){
+		if(killer && killer.gameObject.GetComponent<PlayerManager>()){
 			
 			GameManager manage=(GameManager)FindObjectOfType(typeof(GameManager));
 			manage.AddScore(ScoreAdd);

@@ -21,7 +21,7 @@ public class Explosion : MonoBehaviour {
 		
 		foreach(Collider c in cols){
 		
-			if((bool)c.rigidbody){
+			if(c.rigidbody){
 		
 				// Pushes every rigidbody in range, with an upwards modifier of 3.
 				c.rigidbody.AddExplosionForce(Force,pos,Radius,3);

@@ -18,7 +18,7 @@ public class ExplosionObject : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(Sounds[Random.Range(0,Sounds.Length)],transform.position);
 		}
 		
-		if((bool)Prefab){
+		if(Prefab){
 			
 			for(int i=0;i<Num;i++){
 				
@@ -43,7 +43,7 @@ public class ExplosionObject : MonoBehaviour {
 					obj.transform.localScale=new Vector3(s,s,s);
 				}
 				
-				if((bool)obj.rigidbody){
+				if(obj.rigidbody){
 					
 					// Each axis gets a random force within plus or minus the matching Force
 					// component.

@@ -34,7 +34,7 @@ public class GameManager : MonoBehaviour {
 		
 		GameUI gui=(GameUI)FindObjectOfType(typeof(GameUI));
 		// Does nothing if the scene has no GameUI.
-		if((bool)gui){
+		if(gui){
 			gui.Mode=1;
 		}
 		
