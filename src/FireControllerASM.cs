@@ -189,7 +189,7 @@ public class FireControllerASM : MonoBehaviour {
             Debug.DrawLine(Crosshair.position, hit.point, Color.red);
             bulletDirection = hit.point - launcher.position;
         } else {
-            bulletDirection = new Vector3(0, 0, 0);
+            bulletDirection = Vector3.zero;
         }
         float cosAngle = Vector3.Dot(transform.forward, transform.parent.forward);
         cosAngle /= transform.forward.magnitude * transform.parent.forward.magnitude;

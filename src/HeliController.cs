@@ -121,7 +121,7 @@ public class HeliController : MonoBehaviour
 	{
 
 
-		rigidbody.velocity = new Vector3 (0, 0, 0);
+		rigidbody.velocity = Vector3.zero;
 		if (transform.position.y <= LowerY) {
 			transform.position = new Vector3 (transform.position.x, LowerY + 0.1f, transform.position.z);
 		} else if (transform.position.y >= UpperY) {

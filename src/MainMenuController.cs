@@ -82,7 +82,7 @@ public class MainMenuController : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		if (currentheli.name == "Gunship") {
 			PlayerPrefs.SetInt ("HeliNum", 1);
@@ -104,7 +104,7 @@ public class MainMenuController : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 			
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		if (currentheli.name == "Gunship") {
 			PlayerPrefs.SetInt ("HeliNum", 1);
@@ -126,7 +126,7 @@ public class MainMenuController : MonoBehaviour
 	public void Next ()
 	{
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		if (currentheli.name == "Gunship" && PlayerPrefs.GetInt ("tigerstat", 0) == 1) {
 			
@@ -238,7 +238,7 @@ public class MainMenuController : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 			
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		if (currentheli.name == "Gunship" && PlayerPrefs.GetInt ("Mi17stat", 0) == 1) {
 			
@@ -357,7 +357,7 @@ public class MainMenuController : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 			
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		if (currentheli.name == "Gunship") {
 			PlayerPrefs.SetInt ("HeliNum", 1);
@@ -376,7 +376,7 @@ public class MainMenuController : MonoBehaviour
 	public void Dissmissquit ()
 	{
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		Quit = false;
 		quitdialog.SetActive (false);
@@ -388,7 +388,7 @@ public class MainMenuController : MonoBehaviour
 		AdsManager.SharedObject ().ShowHeyzapInterstitial ();
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 		
-			AudioSource.PlayClipAtPoint (click, new Vector3 (0, 0, 0));
+			AudioSource.PlayClipAtPoint (click, Vector3.zero);
 			
 		}
 		
@@ -403,7 +403,7 @@ public class MainMenuController : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 	
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		Application.OpenURL ("https://play.google.com/store/apps/developer?id=DrabeNia+Games+Studio");
 	}
@@ -413,7 +413,7 @@ public class MainMenuController : MonoBehaviour
 	
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 			
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		SocialNetworks.ShareURL("Gunship Heli Warfare","https://play.google.com/store/apps/details?id=com.helicopter.pilot.flight.battles");	
 
@@ -471,7 +471,7 @@ public class MainMenuController : MonoBehaviour
 			print(GameObject.Find ("Mi24").audio.isPlaying);
 		}
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		
 
@@ -480,7 +480,7 @@ public class MainMenuController : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 			
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		
 		SettingDialauge.SetActive (true);
@@ -489,7 +489,7 @@ public class MainMenuController : MonoBehaviour
 	public void back ()
 	{
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		
 		SettingDialauge.SetActive (false);
@@ -499,7 +499,7 @@ public class MainMenuController : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
 			
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		if (PlayerPrefs.GetInt ("manualcalib") == 0) {
 			

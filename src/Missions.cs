@@ -41,14 +41,14 @@ public class Missions : MonoBehaviour {
 	void Update(){
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 			if (PlayerPrefs.GetInt ("sound",1) == 1) {
-				AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+				AudioSource.PlayClipAtPoint(click, Vector3.zero);
 			}
 			Application.LoadLevel ("storeScene2");
 		}
 	}
 	public void back(){
 		if (PlayerPrefs.GetInt ("sound",1) == 1) {
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		Application.LoadLevel ("storeScene2");
 	}
@@ -58,7 +58,7 @@ public class Missions : MonoBehaviour {
 		if (!check) { 
 			
 			if (PlayerPrefs.GetInt ("sound",1) == 1) {
-				AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+				AudioSource.PlayClipAtPoint(click, Vector3.zero);
 			}
 			if (name == "scene4" && PlayerPrefs.GetInt ("Unlockedmissions", 0) >= 2) {
 				asyncvar = Application.LoadLevelAsync (name);

@@ -68,7 +68,7 @@ public class Pause : MonoBehaviour {
 		AdsManager.SharedObject ().ShowBanner ();
 		forHeyzappAndUnityAds ();
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		if (!Gameover && !MissionComplete) {
 			Time.timeScale = 0;
@@ -93,20 +93,20 @@ public class Pause : MonoBehaviour {
 	}
 	public void Resume(){
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		unpause ();
 	}
 	public void Menu(){
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		unpause ();
 		Application.LoadLevel ("storeScene2");
 	}
 	public void Restart(){
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			AudioSource.PlayClipAtPoint(click, new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click, Vector3.zero);
 		}
 		unpause ();
 		Application.LoadLevel (Application.loadedLevel);

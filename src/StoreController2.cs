@@ -109,7 +109,7 @@ public class StoreController2 : MonoBehaviour {
 		{
 			if(PlayerPrefs.GetInt("sound",1)==1)
 			{
-				AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+				AudioSource.PlayClipAtPoint(click,Vector3.zero);
 			}
 			Application.LoadLevel("mainmenu");
 		}
@@ -123,7 +123,7 @@ public class StoreController2 : MonoBehaviour {
 		{ 
 		if(PlayerPrefs.GetInt("sound",1)==1)
 		{
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		Application.LoadLevel("mainmenu");
 
@@ -137,7 +137,7 @@ public class StoreController2 : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("sound",1)==1)
 		{
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		CurrentHeli.SetActive(false);
 		Heli.SetActive(true);
@@ -242,7 +242,7 @@ public class StoreController2 : MonoBehaviour {
 
 		if(PlayerPrefs.GetInt("sound",1)==1)
 		{
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		// Owned-flag keys differ in case per helicopter and must match the ones ChangeHeli reads.
 		if(CurrentHeli.name == "Gunship")
@@ -365,7 +365,7 @@ public class StoreController2 : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("sound",1)==1)
 		{
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		// The button sprite is the mode flag, play means launch and anything else means buy.
 		if(purchse.image.sprite == play)
@@ -405,7 +405,7 @@ public class StoreController2 : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("sound",1)==1)
 		{
-			AudioSource.PlayClipAtPoint(click,new Vector3(0,0,0));
+			AudioSource.PlayClipAtPoint(click,Vector3.zero);
 		}
 		if(CurrentHeli.name == "Gunship")
 			{
