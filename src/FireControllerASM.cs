@@ -193,8 +193,7 @@ public class FireControllerASM : MonoBehaviour {
         }
         float cosAngle = Vector3.Dot(transform.forward, transform.parent.forward);
         cosAngle /= transform.forward.magnitude * transform.parent.forward.magnitude;
-        float angleI = Mathf.Acos(cosAngle);
-        angle = angleI * 180 / Mathf.PI;
+        angle = Mathf.Acos(cosAngle) * 180 / Mathf.PI;
         if (angle >= 0 && angle <= 22) {
             Crosshair.gameObject.renderer.enabled = true;
         } else {

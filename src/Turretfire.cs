@@ -46,13 +46,12 @@ public class Turretfire : MonoBehaviour {
 			{
 
 
-				Vector3 direction1 = (target.transform.position -transform.position).normalized;
 				
 				
-				float direction2 = Vector3.Dot(direction1, transform.forward);
+				float facing = Vector3.Dot(direction, transform.forward);
 				// A dot product above 0.9 means the target is within about 25.8 degrees of the
 				// barrel's forward axis.
-				if(direction2>0.9f)
+				if(facing>0.9f)
 				{
 					// t holds the last shot time, so shots are at least delay seconds apart.
 					if(!weapon || t+delay>Time.time)
