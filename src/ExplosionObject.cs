@@ -24,9 +24,9 @@ public class ExplosionObject : MonoBehaviour {
 				
 				// The integer Range excludes its maximum, so the offset spans -1.0 to 0.9 on x and
 				// z, and -1.0 to 1.9 on y.
-				Vector3 temp=new Vector3(Random.Range(-10,10),Random.Range(-10,20),Random.Range(-10,10))/10;
+				Vector3 offset=new Vector3(Random.Range(-10,10),Random.Range(-10,20),Random.Range(-10,10))/10;
 				
-				GameObject obj=(GameObject)Instantiate(Prefab,transform.position+temp,transform.rotation);
+				GameObject obj=(GameObject)Instantiate(Prefab,transform.position+offset,transform.rotation);
 					
 				Destroy(obj,LifeTimeObject);
 				

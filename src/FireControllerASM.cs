@@ -19,7 +19,7 @@ public class FireControllerASM : MonoBehaviour {
     public Transform launcher;
     private float angle;
     public float FireForce;
-    private int chk;
+    private int shots;
     public GUISkin guiSkin;
     private int mesileFID = -1;
 
@@ -47,16 +47,16 @@ public class FireControllerASM : MonoBehaviour {
     }
 
     void Begin(int fid , Vector2 pos){
-        if (RectFireM.Contains(pos)&&!Pause.p){ 
+        if (RectFireM.Contains(pos)&&!Pause.paused){ 
             mesileLauncher.Shoot();
             RectFireM = RectFireMP;
         }
-        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.paused) {
             RectFire = RectFireP;
             if (t + 0.4f > Time.time) {
                 return;
             }
-            if (chk % 2 == 0) {
+            if (shots % 2 == 0) {
                 if (PlayerPrefs.GetInt("sound", 1) == 1) {
                     audio.Play();
                 }
@@ -67,7 +67,7 @@ public class FireControllerASM : MonoBehaviour {
                     bullet1.rigidbody.AddForce(bulletDirection * FireForce);
                 }
                 t = Time.time;
-                chk++;
+                shots++;
                 launcher = Rightlauncher;
             } else {
                 if (PlayerPrefs.GetInt("sound", 1) == 1) {
@@ -80,23 +80,23 @@ public class FireControllerASM : MonoBehaviour {
                     bullet1.rigidbody.AddForce(bulletDirection * FireForce);
                 }
                 t = Time.time;
-                chk++;
+                shots++;
                 launcher = Leftlauncher;
             }
         }
         
     }
     void Stationary(int fid , Vector2 pos){
-        if (RectFireM.Contains(pos)&&!Pause.p){ 
+        if (RectFireM.Contains(pos)&&!Pause.paused){ 
             RectFireM = RectFireMP;
             mesileLauncher.Shoot();
         }
-        else if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+        else if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.paused) {
             RectFire = RectFireP;
             if (t + 0.4f > Time.time) {
                 return;
             }
-            if (chk % 2 == 0) {
+            if (shots % 2 == 0) {
                 if (PlayerPrefs.GetInt("sound", 1) == 1) {
                     audio.Play();
                 }
@@ -107,7 +107,7 @@ public class FireControllerASM : MonoBehaviour {
                     bullet1.rigidbody.AddForce(bulletDirection * FireForce);
                 }
                 t = Time.time;
-                chk++;
+                shots++;
                 launcher = Rightlauncher;
             } else {
                 if (PlayerPrefs.GetInt("sound", 1) == 1) {
@@ -120,7 +120,7 @@ public class FireControllerASM : MonoBehaviour {
                     bullet1.rigidbody.AddForce(bulletDirection * FireForce);
                 }
                 t = Time.time;
-                chk++;
+                shots++;
                 launcher = Leftlauncher;
             }
         }
@@ -138,16 +138,16 @@ public class FireControllerASM : MonoBehaviour {
         RectFire = RectFireN;
     }
     void Moved(int fid , Vector2 pos){
-        if (RectFireM.Contains(pos)&&!Pause.p) 
+        if (RectFireM.Contains(pos)&&!Pause.paused) 
         { RectFireM = RectFireMP;
             mesileLauncher.Shoot();
         }
-        else if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+        else if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.paused) {
             RectFire = RectFireP;
             if (t + 0.4f > Time.time) {
                 return;
             }
-            if (chk % 2 == 0) {
+            if (shots % 2 == 0) {
                 if (PlayerPrefs.GetInt("sound", 1) == 1) {
                     audio.Play();
                 }
@@ -158,7 +158,7 @@ public class FireControllerASM : MonoBehaviour {
                     bullet1.rigidbody.AddForce(bulletDirection * FireForce);
                 }
                 t = Time.time;
-                chk++;
+                shots++;
                 launcher = Rightlauncher;
             } else {
                 if (PlayerPrefs.GetInt("sound", 1) == 1) {
@@ -171,7 +171,7 @@ public class FireControllerASM : MonoBehaviour {
                     bullet1.rigidbody.AddForce(bulletDirection * FireForce);
                 }
                 t = Time.time;
-                chk++;
+                shots++;
                 launcher = Leftlauncher;
             }
         }
@@ -204,7 +204,7 @@ public class FireControllerASM : MonoBehaviour {
     void OnGUI() {
         GUI.skin = guiSkin;
         guiSkin.customStyles[0].fontSize = Screen.width / 35;
-        if (!Pause.p) {
+        if (!Pause.paused) {
             GUI.DrawTexture(RectFireM, Fire);
             GUI.Label(new Rect(Screen.width * 0.65f, Screen.height * 0.92f, Screen.width * 0.25f, Screen.height * 0.25f),mesileLauncher.Ammo.ToString(), guiSkin.customStyles[0]);
             GUI.DrawTexture(RectFire, FireRocket);

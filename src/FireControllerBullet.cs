@@ -17,15 +17,15 @@ public class FireControllerBullet : MonoBehaviour {
         RectFireP = new Rect(Screen.width * 0.838f, Screen.height * 0.765f, Screen.height * 0.22f, Screen.height * 0.195f);
         RectFire = RectFireN;
         TouchHandler.stimulateMouseTouches = true;
-        TouchHandler.SharedHandler().onTouchesBegin += Begin1;
-        TouchHandler.SharedHandler().onTouchesEnded += Ended1;
-        TouchHandler.SharedHandler().onTouchesCancelled += Cancelled1;
-        TouchHandler.SharedHandler().onTouchesMoved += Moved1;
-        TouchHandler.SharedHandler().onTouchesStationary += Stationary1;
+        TouchHandler.SharedHandler().onTouchesBegin += Begin;
+        TouchHandler.SharedHandler().onTouchesEnded += Ended;
+        TouchHandler.SharedHandler().onTouchesCancelled += Cancelled;
+        TouchHandler.SharedHandler().onTouchesMoved += Moved;
+        TouchHandler.SharedHandler().onTouchesStationary += Stationary;
     }
 
-    void Begin1(int fid , Vector2 pos){
-        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+    void Begin(int fid , Vector2 pos){
+        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.paused) {
             RectFire = RectFireP;
             if (PlayerPrefs.GetInt("sound", 1) == 1) {
                 audio.Play();
@@ -39,14 +39,14 @@ public class FireControllerBullet : MonoBehaviour {
             t = Time.time;
         }
     }
-    void Ended1(int fid , Vector2 pos){
+    void Ended(int fid , Vector2 pos){
         RectFire = RectFireN;
     }
-    void Cancelled1(int fid , Vector2 pos){
+    void Cancelled(int fid , Vector2 pos){
         RectFire = RectFireN;
     }
-    void Moved1(int fid , Vector2 pos){
-        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+    void Moved(int fid , Vector2 pos){
+        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.paused) {
             RectFire = RectFireP;
             if (t + 0.2f > Time.time) {
                 return;
@@ -65,8 +65,8 @@ public class FireControllerBullet : MonoBehaviour {
         }
         else{RectFire = RectFireN;}
     }
-    void Stationary1(int fid , Vector2 pos){
-        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.p) {
+    void Stationary(int fid , Vector2 pos){
+        if (RectFire.Contains(pos) && angle >= 0 && angle <= 22&&!Pause.paused) {
             RectFire = RectFireP;
             if (t + 0.2f > Time.time) {
                 return;
@@ -111,7 +111,7 @@ public class FireControllerBullet : MonoBehaviour {
     }
 
     void OnGUI() {
-        if (!Pause.p) {
+        if (!Pause.paused) {
             GUI.DrawTexture(RectFire, Fire);
         }
     }

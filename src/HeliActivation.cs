@@ -3,7 +3,7 @@ using UnityEngine;
 public class HeliActivation : MonoBehaviour {
     public GameObject target;
     public float ActivationDistance;
-    bool chk;
+    bool activated;
 
     void Start() {
         target = GameObject.FindGameObjectWithTag("Player");
@@ -12,11 +12,11 @@ public class HeliActivation : MonoBehaviour {
     void LateUpdate() {
         if (target != null) {
             float distance = Vector3.Distance(transform.position, target.transform.position);
-            if (distance < ActivationDistance && !chk) {
+            if (distance < ActivationDistance && !activated) {
                 gameObject.GetComponent<FlightSystem>().enabled = true;
                 gameObject.GetComponent<FlightOnHit>().enabled = true;
                 gameObject.GetComponent<AIController>().enabled = true;
-                chk = true;
+                activated = true;
             }
         }
     }

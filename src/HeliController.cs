@@ -36,43 +36,43 @@ public class HeliController : MonoBehaviour
 
 
 		TouchHandler.stimulateMouseTouches = true;
-		TouchHandler.SharedHandler ().onTouchesBegin += new TouchHandler.TTouches (Begin2);
-		TouchHandler.SharedHandler ().onTouchesEnded += new TouchHandler.TTouches (Ended2);
-		TouchHandler.SharedHandler ().onTouchesCancelled += new TouchHandler.TTouches (Cancelled2);
-		TouchHandler.SharedHandler ().onTouchesMoved += new TouchHandler.TTouches (Moved2);
-		TouchHandler.SharedHandler ().onTouchesStationary += new TouchHandler.TTouches (Stationary2);
+		TouchHandler.SharedHandler ().onTouchesBegin += new TouchHandler.TTouches (Begin);
+		TouchHandler.SharedHandler ().onTouchesEnded += new TouchHandler.TTouches (Ended);
+		TouchHandler.SharedHandler ().onTouchesCancelled += new TouchHandler.TTouches (Cancelled);
+		TouchHandler.SharedHandler ().onTouchesMoved += new TouchHandler.TTouches (Moved);
+		TouchHandler.SharedHandler ().onTouchesStationary += new TouchHandler.TTouches (Stationary);
 
 	}
 
 
 
-	void Begin2 (int fid, Vector2 pos)
+	void Begin (int fid, Vector2 pos)
 	{
 				
 	}
 
-	void Ended2 (int fid, Vector2 pos)
+	void Ended (int fid, Vector2 pos)
 	{
 		RectForward = RectForwardN;
 		RectBack = RectBackN;
 	}
 
-	void Cancelled2 (int fid, Vector2 pos)
+	void Cancelled (int fid, Vector2 pos)
 	{
 		RectForward = RectForwardN;
 		RectBack = RectBackN;
 	}
 
-	void Moved2 (int fid, Vector2 pos)
+	void Moved (int fid, Vector2 pos)
 	{
-		if (RectForward.Contains (pos) && !Pause.p) {
+		if (RectForward.Contains (pos) && !Pause.paused) {
 			RectForward = RectForwardP;
 			RectBack = RectBackN;
 			rot.x = Mathf.LerpAngle (rot.x, rot.x + 1, (Time.deltaTime * 2));
 			transform.Translate (Vector3.forward * Time.deltaTime * Mathf.Lerp (speedmin, speedmax, (Time.deltaTime*3)));
 			
 				
-		} else if (RectBack.Contains (pos) && !Pause.p) {
+		} else if (RectBack.Contains (pos) && !Pause.paused) {
 			RectBack = RectBackP;
 			RectForward = RectForwardN;
 			rot.x = Mathf.LerpAngle (rot.x, rot.x - 1, (Time.deltaTime * 2));
@@ -87,10 +87,10 @@ public class HeliController : MonoBehaviour
 		
 	}
 
-	void Stationary2 (int fid, Vector2 pos)
+	void Stationary (int fid, Vector2 pos)
 	{
 		
-		if (RectForward.Contains (pos) && !Pause.p) {
+		if (RectForward.Contains (pos) && !Pause.paused) {
 			
 			RectForward = RectForwardP;
 			RectBack = RectBackN;
@@ -98,7 +98,7 @@ public class HeliController : MonoBehaviour
 			transform.Translate (Vector3.forward * Time.deltaTime *  Mathf.Lerp (speedmin, speedmax, (Time.deltaTime*3)));
 			
 				
-		} else if (RectBack.Contains (pos) && !Pause.p) {
+		} else if (RectBack.Contains (pos) && !Pause.paused) {
 			RectBack = RectBackP;
 			rot.x = Mathf.LerpAngle (rot.x, rot.x - 1, (Time.deltaTime * 2));
 			RectForward = RectForwardN;
@@ -158,7 +158,7 @@ public class HeliController : MonoBehaviour
 
 	void OnGUI ()
 	{
-		if(!Pause.p)
+		if(!Pause.paused)
 		{
 			GUI.DrawTexture (RectForward, Forward);	
 			GUI.DrawTexture (RectBack, Back);	

@@ -5,7 +5,7 @@ public class MissionCompleteController : MonoBehaviour {
 	public GameObject[] Enemies;
 	public int TotalEnemies,CurrentEnemies; 
 	public Text Targetcounter;
-	bool chk;
+	bool completed;
 
 	public static bool PlayRateChk = false;
 	
@@ -30,7 +30,7 @@ public class MissionCompleteController : MonoBehaviour {
 		}
 			 
 		Targetcounter.text = CurrentEnemies+"/"+TotalEnemies; 
-		if(CurrentEnemies == 0 && chk==false)
+		if(CurrentEnemies == 0 && completed==false)
 		{
 			this.gameObject.GetComponent<Pause> ().Missioncomplete ();
 			
@@ -54,7 +54,7 @@ public class MissionCompleteController : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt ("Unlockedmissions",5);
 			}
-			chk = true;
+			completed = true;
 		}
 		
 		

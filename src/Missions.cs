@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Heyzap;
 
 public class Missions : MonoBehaviour {
-	private AsyncOperation asyncvar;
+	private AsyncOperation loading;
 	//----------------------
 	public Text Loadingtext;
 	public Image LoadingBar;
@@ -61,38 +61,38 @@ public class Missions : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(click, Vector3.zero);
 			}
 			if (name == "scene4" && PlayerPrefs.GetInt ("Unlockedmissions", 0) >= 2) {
-				asyncvar = Application.LoadLevelAsync (name);
+				loading = Application.LoadLevelAsync (name);
 				Load ();
 				
 			} else if (name == "scene2" && PlayerPrefs.GetInt ("Unlockedmissions", 0) >= 3) {
-				asyncvar = Application.LoadLevelAsync (name);
+				loading = Application.LoadLevelAsync (name);
 				Load ();
 			}  
 			else if (name == "scene3" && PlayerPrefs.GetInt ("Unlockedmissions", 0) >= 4) {
-				asyncvar = Application.LoadLevelAsync (name);
+				loading = Application.LoadLevelAsync (name);
 				Load ();
 			}
 			else if (name == "GamePlay3" && PlayerPrefs.GetInt ("Unlockedmissions", 0) >= 5) {
-				asyncvar = Application.LoadLevelAsync (name);
+				loading = Application.LoadLevelAsync (name);
 				Load ();
 			} else if (name == "GamePlay1") {
-				asyncvar = Application.LoadLevelAsync (name);
+				loading = Application.LoadLevelAsync (name);
 				Load ();
 			}
-			check = asyncvar != null;
+			check = loading != null;
 		}
 	}
 	IEnumerator Load()
 	{
-		yield return asyncvar;
+		yield return loading;
 	}
 	//------------------------------------------------
 	void OnGUI(){
-		if (asyncvar != null) {
-			double temp = asyncvar.progress * 100;
-			temp = (int)temp;
-			Loadingtext.text = temp + "%";
-			LoadingBar.rectTransform.localScale = new Vector3((float)(temp)/100, LoadingBar.rectTransform.localScale.y, LoadingBar.rectTransform.localScale.y);
+		if (loading != null) {
+			double percent = loading.progress * 100;
+			percent = (int)percent;
+			Loadingtext.text = percent + "%";
+			LoadingBar.rectTransform.localScale = new Vector3((float)(percent)/100, LoadingBar.rectTransform.localScale.y, LoadingBar.rectTransform.localScale.y);
 		}
 	}
 }

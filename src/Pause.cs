@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 using System;
 
 public class Pause : MonoBehaviour {
-	public static bool p;
+	public static bool paused;
 	public static bool Gameover;
 	public static bool MissionComplete;
 	public GameObject TopBar;
@@ -42,7 +42,7 @@ public class Pause : MonoBehaviour {
 	}
 	//---------
 	void Start () {
-		p = false;
+		paused = false;
 		Gameover = false;
 		MissionComplete = false;
 		Tips = new string[6];
@@ -56,9 +56,9 @@ public class Pause : MonoBehaviour {
 	void Update(){
 
 		if (Input.GetKeyDown (KeyCode.Escape) && !isEscapeLocked) {
-			if (p) {
+			if (paused) {
 				unpause ();
-			} else if (!p) {
+			} else if (!paused) {
 				pause ();
 			}
 		}
@@ -72,7 +72,7 @@ public class Pause : MonoBehaviour {
 		}
 		if (!Gameover && !MissionComplete) {
 			Time.timeScale = 0;
-			p = true;
+			paused = true;
 			GameObject.FindGameObjectWithTag ("Player").GetComponent<RadarSystem> ().enabled = false;
 			AudioListener.pause = true;
 			PauseMenu.SetActive(true);
@@ -86,7 +86,7 @@ public class Pause : MonoBehaviour {
 			Time.timeScale = 1;
 			GameObject.FindGameObjectWithTag("Player").GetComponent<RadarSystem>().enabled = true;
 			AudioListener.pause = false;
-			p = false;
+			paused = false;
 			PauseMenu.SetActive(false);
 			TopBar.SetActive(true);
 		}
@@ -159,7 +159,7 @@ public class Pause : MonoBehaviour {
 		
 		TotalCashText.text = TotalCash.ToString () + " $";
 		
-		p = true;
+		paused = true;
 	}
 	
 	public void forHeyzappAndUnityAds() {

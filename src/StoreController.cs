@@ -7,13 +7,13 @@ public class StoreController : MonoBehaviour {
 	public Text text;
 	public Text DollarText;
 	public Text Price;
-	private string tex;
+	private string pricePrefix;
 	// Use this for initialization
 	void Start () {
 		CurrentHeli = GameObject.FindWithTag ("Player");
 		DollarText.text = PlayerPrefs.GetInt("cash",0).ToString() + " $";
-		tex = Price.text;
-		Price.text = tex + "400000$";
+		pricePrefix = Price.text;
+		Price.text = pricePrefix + "400000$";
 	}
 
 	// Update is called once per frame
@@ -29,13 +29,13 @@ public class StoreController : MonoBehaviour {
 		CurrentHeli = Heli;
 		DisableText ();
 		if (CurrentHeli.name == "Tiger") {
-			Price.text = tex + "22000$";
+			Price.text = pricePrefix + "22000$";
 		} else if (CurrentHeli.name == "Gunship") {
-			Price.text = tex + "40000$";
+			Price.text = pricePrefix + "40000$";
 		} else if (CurrentHeli.name == "Cobra") {
-			Price.text = tex + "300000$";
+			Price.text = pricePrefix + "300000$";
 		} else {
-			Price.text = tex + "100000+ $";
+			Price.text = pricePrefix + "100000+ $";
 		}
 	}
 	public void BuyHeli(){

@@ -10,7 +10,7 @@ public class StoreController2 : MonoBehaviour {
 	public Text text;
 	public Text DollarText;
 	public Text Price;
-	string tex;
+	string pricePrefix;
 	public GameObject Appache;
 	public GameObject Tiger;
 	public GameObject Cobra;
@@ -56,8 +56,8 @@ public class StoreController2 : MonoBehaviour {
 			CurrentHeli =Appache;
 			// Keeps the label's scene-set prefix; every later price text is built from this value,
 			// so selections replace the price instead of appending to it.
-			tex = Price.text;
-			Price.text = tex +"";
+			pricePrefix = Price.text;
+			Price.text = pricePrefix +"";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("AppcheHP",600).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("AppcheTopSpeed",60).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("AppcheMissleCapacity",8).ToString();
@@ -65,32 +65,32 @@ public class StoreController2 : MonoBehaviour {
 		}
 		else if(hnum == 2){
 			CurrentHeli = Tiger;
-			tex = Price.text;
-			Price.text =  tex + "22000$";
+			pricePrefix = Price.text;
+			Price.text =  pricePrefix + "22000$";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("TigerHP",700).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("TigerTopSpeed",65).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("TigerMissleCapacity",8).ToString();
 		}
 		else if(hnum == 3){
 			CurrentHeli = Cobra;
-			tex = Price.text;
-			Price.text =  tex + "40000$";
+			pricePrefix = Price.text;
+			Price.text =  pricePrefix + "40000$";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("CobraHP",700).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("CobraTopSpeed",70).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("CobraMissleCapacity",8).ToString();
 		}
 		else if(hnum == 4){	
 			CurrentHeli = Havoc;
-			tex = Price.text;
-			Price.text =  tex + "60000$";
+			pricePrefix = Price.text;
+			Price.text =  pricePrefix + "60000$";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("HavocHP",1000).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("HavocTopSpeed",80).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("HavocMissleCapacity",14).ToString();
 		}
 		else if(hnum == 5){
 			CurrentHeli =Mi17;
-			tex = Price.text;
-			Price.text =  tex + "100000$";
+			pricePrefix = Price.text;
+			Price.text =  pricePrefix + "100000$";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("Mi17HP",600).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("Mi17TopSpeed",40).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("Mi17MissleCapacity",16).ToString();
@@ -152,7 +152,7 @@ public class StoreController2 : MonoBehaviour {
 		if(CurrentHeli.name == "Tiger")
 		{
 			CommingSoon.SetActive(false);
-			Price.text = tex+"22000$";
+			Price.text = pricePrefix+"22000$";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("TigerHP",700).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("TigerTopSpeed",65).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("TigerMissleCapacity",8).ToString();
@@ -165,7 +165,7 @@ public class StoreController2 : MonoBehaviour {
 		else if(CurrentHeli.name == "Gunship")
 		{
 			CommingSoon.SetActive(false);
-			Price.text = tex+"";
+			Price.text = pricePrefix+"";
 			purchse.image.sprite =play;
 			Upgrade.gameObject.SetActive(true);
 			Life.text = "Life = "+ PlayerPrefs.GetInt("AppcheHP",600).ToString();
@@ -176,7 +176,7 @@ public class StoreController2 : MonoBehaviour {
 		else if(CurrentHeli.name == "Cobra")
 		{
 			CommingSoon.SetActive(false);
-			Price.text = tex+"40000$";
+			Price.text = pricePrefix+"40000$";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("CobraHP",700).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("CobraTopSpeed",70).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("CobraMissleCapacity",8).ToString();
@@ -189,7 +189,7 @@ public class StoreController2 : MonoBehaviour {
 		else if(CurrentHeli.name == "havoc")
 		{
 			CommingSoon.SetActive(false);
-			Price.text = tex+"60000$";
+			Price.text = pricePrefix+"60000$";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("HavocHP",1000).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("HavocTopSpeed",80).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("HavocMissleCapacity",14).ToString();
@@ -203,7 +203,7 @@ public class StoreController2 : MonoBehaviour {
 		else if(CurrentHeli.name == "mi17showcase")
 		{
 			CommingSoon.SetActive(false);
-			Price.text = tex+"100000$";
+			Price.text = pricePrefix+"100000$";
 			Life.text = "Life = "+ PlayerPrefs.GetInt("Mi17HP",600).ToString();
 			Speed.text = "speed = "+ PlayerPrefs.GetInt("Mi17TopSpeed",40).ToString()+"%";
 			MissileCpacity.text ="Missiles = "+ PlayerPrefs.GetInt("Mi17MissleCapacity",16).ToString();
@@ -226,7 +226,7 @@ public class StoreController2 : MonoBehaviour {
 		}
 
 		else{
-			Price.text = tex+"500000$+";
+			Price.text = pricePrefix+"500000$+";
 			Life.text = "Life = n/a";
 			Speed.text = "speed = n/a";
 			MissileCpacity.text ="Missiles = n/a";

@@ -6,7 +6,7 @@ using Xunit;
 public class MissionTests : SceneTest {
 
 	public MissionTests () {
-		Pause.p = false;
+		Pause.paused = false;
 	}
 
 	static Vector3 V (float x, float y, float z) => new Vector3(x, y, z);
