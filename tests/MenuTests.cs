@@ -107,7 +107,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M1_SplashLoadsLevelOne () {
+	public void SplashLoadsLevelOne () {
 		Time.timeScale = 0;
 		SplashManager s = Make<SplashManager>("splash");
 		s.offsetMin = 0.1f;
@@ -125,7 +125,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M2_SoundTogglesPrefSpriteAndAudio () {
+	public void SoundTogglesPrefSpriteAndAudio () {
 		PlayerPrefs.SetInt("sound", 0);
 		AudioListener.volume = 0;
 		MainMenuController m = MainMenu();
@@ -142,7 +142,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M3_CalliberationTogglesManualCalib () {
+	public void CalliberationTogglesManualCalib () {
 		PlayerPrefs.SetInt("manualcalib", 1);
 		MainMenuController m = Make<MainMenuController>();
 		Assert.Same(m.S_off, m.calliberationButton.image.sprite);
@@ -154,7 +154,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M4_NextPreviousStepThroughOwnedHelis () {
+	public void NextPreviousStepThroughOwnedHelis () {
 		foreach (int[] owned in new[] { new int[0], new[] { 1, 3 }, new[] { 2, 4 }, new[] { 1, 2, 3, 4 } }) {
 			Go("mainmenu");
 			PlayerPrefs.DeleteAll();
@@ -171,7 +171,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M5_PlayAndStoreSetHeliNumAndLoadStore () {
+	public void PlayAndStoreSetHeliNumAndLoadStore () {
 		Own(4);
 		foreach (bool play in new[] { true, false }) {
 			Go("mainmenu");
@@ -186,7 +186,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M6_UpgradeFromMenuAndStore () {
+	public void UpgradeFromMenuAndStore () {
 		Own(4);
 		MainMenuController menu = MainMenu();
 		for (int i = 1; i <= 5; i++, menu.Next()) {
@@ -209,7 +209,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M7_EscapeQuitDialogAndQuitApp () {
+	public void EscapeQuitDialogAndQuitApp () {
 		MainMenuController m = MainMenu();
 		int ads = Ads.shown, videos = Heyzap.HZVideoAd.shown;
 		Press(KeyCode.Escape);
@@ -235,7 +235,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M8_SettingsLinksShareVideoAndCash () {
+	public void SettingsLinksShareVideoAndCash () {
 		MainMenuController m = MainMenu();
 		m.settings();
 		Assert.True(m.SettingDialauge.activeSelf);
@@ -259,7 +259,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M9_StoreShowsSavedHeli () {
+	public void StoreShowsSavedHeli () {
 		PlayerPrefs.SetInt("cash", 100);
 		foreach (bool prefs in new[] { false, true }) {
 			for (int i = 0; i < 5; i++) {
@@ -280,7 +280,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M10_ChangeHeliShowsPriceStatsAndState () {
+	public void ChangeHeliShowsPriceStatsAndState () {
 		PlayerPrefs.SetInt("tigerstat", 1);
 		StoreController2 s = Store2();
 		s.ChangeHeli(s.Tiger);
@@ -299,7 +299,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M11_BuyHeliMessagesAndClear () {
+	public void BuyHeliMessagesAndClear () {
 		StoreController2 s = Store2();
 		s.BuyHeli();
 		Assert.Equal("You already have this helicopter", s.text.text);
@@ -313,7 +313,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M12_EnterBuysOrLaunchesMissions () {
+	public void EnterBuysOrLaunchesMissions () {
 		PlayerPrefs.SetInt("cash", 50000);
 		StoreController2 s = Store2();
 		s.ChangeHeli(s.Cobra);
@@ -332,7 +332,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M13_RewardedVideoDialogsRateAndBack () {
+	public void RewardedVideoDialogsRateAndBack () {
 		PlayerPrefs.SetInt("cash", 500);
 		StoreController2 s = Store2();
 		s.ShowVideoAd();
@@ -374,7 +374,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M14_FirstStoreStartChangeBack () {
+	public void FirstStoreStartChangeBack () {
 		PlayerPrefs.SetInt("cash", 300);
 		StoreController s = FirstStore();
 		Assert.Equal("300 $", s.DollarText.text);
@@ -389,7 +389,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M15_MissionLoadsOnceWithProgressAndBack () {
+	public void MissionLoadsOnceWithProgressAndBack () {
 		PlayerPrefs.SetInt("Unlockedmissions", 3);
 		Missions m = Make<Missions>();
 		Engine.Frame();

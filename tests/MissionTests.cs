@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The mission jobs G1..G33 (JOBS.md), then the rules they rest on.
+// The mission jobs, one test each, then the rules they rest on.
 public class MissionTests : SceneTest {
 
 	public MissionTests () {
@@ -73,7 +73,7 @@ public class MissionTests : SceneTest {
 	static string Bar (HealthController h) => Bits(new[] { h.I1, h.I2, h.I3, h.I4, h.I5, h.I6, h.I7, h.I8, h.I9, h.I10 }, i => i.sprite == h.Empty);
 
 	[Fact]
-	public void G1_CurrentHeliActivation () {
+	public void CurrentHeliActivation_ShowsSavedHeliWithSavedStats () {
 		PlayerPrefs.SetInt("HeliNum", 3); PlayerPrefs.SetInt("CobraTopSpeed", 90); PlayerPrefs.SetInt("CobraHP", 900);
 		var h = new GameObject[6];
 		for (int i = 0; i < 6; i++) {
@@ -90,7 +90,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G2_HeliController () {
+	public void HeliController_ButtonsTiltHeightLimitsAndBarrier () {
 		var h = Make<HeliController>("Gunship");
 		h.gameObject.AddComponent<Rigidbody>().useGravity = false; h.gameObject.AddComponent<SphereCollider>().radius = 2;
 		h.speedmin = 20; h.speedmax = 40; h.LowerY = 5; h.UpperY = 60; h.transform.position = V(0, 20, 0);
@@ -123,7 +123,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G3_AccelerometerCalibrator () {
+	public void AccelerometerCalibrator_ManualCalibrationSetsRest () {
 		Player().AddComponent<DamageManager>();
 		PlayerPrefs.SetInt("manualcalib", 1);
 		Input.acceleration = V(0.2f, 0.4f, 0);
@@ -143,7 +143,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G4_FireControllerASM () {
+	public void FireControllerASM_AlternatesLaunchersAndFiresMissiles () {
 		var f = Make<FireControllerASM>("Gun");
 		Rig(f, f.Crosshair);
 		f.Leftlauncher.parent = f.Rightlauncher.parent = f.transform;
@@ -161,7 +161,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G5_FireControllerBullet () {
+	public void FireControllerBullet_HeldFireSpacedAndOnlyWhenAimed () {
 		var f = Make<FireControllerBullet>("Gun");
 		Rig(f, f.Crosshair);
 		f.bullet = Prefab("Bullet");
@@ -174,7 +174,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G6_Bullet_missile () {
+	public void Bullet_missile_DestroyTargetsAndExplode () {
 		GameObject bullet = Prefab("Bullet"), missile = Prefab("Missile");
 		bullet.AddComponent<Bullet>().miniExplosion = Prefab("Spark", "fx");
 		missile.AddComponent<missile>().maxExplosion = Prefab("Boom", "fx");
@@ -199,7 +199,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G7_WeaponLauncher_MoverBullet_WeaponBase () {
+	public void WeaponLauncher_MoverBullet_WeaponBase_ShootSpeedUpAndDamage () {
 		var own = Body("Heli", "Untagged", Vector3.zero, 2).AddComponent<DamageManager>();
 		var l = Launcher(own.gameObject, 30, 2); l.FireRate = 0.3f;
 		var m = l.Missile.GetComponent<MoverBullet>(); m.Speed = 10; m.SpeedMult = 50;
@@ -217,7 +217,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G8_Turretfire () {
+	public void Turretfire_TurnsAndFiresWithSightAndRange () {
 		var player = Body("Gunship", "Player", V(0, 0, 50));
 		var l = Gun("turretsmisile", Vector3.zero, 180, 0);
 		var t = l.transform.parent.gameObject.AddComponent<Turretfire>();
@@ -234,7 +234,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G9_DamageManager () {
+	public void DamageManager_HitFireBackDeathAndPay () {
 		var gun = Launcher(Player(), 40);
 		var mi = Target("Mi24", V(0, 0, 20), 60);
 		mi.HitSound = new[] { new AudioClip() }; mi.Effect = Prefab("Fire", "fx"); mi.rigidbody.velocity = V(0, 0, 2);
@@ -251,7 +251,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G10_EnemyDead_GameManager () {
+	public void EnemyDead_GameManager_ScoreOnlyForPlayerKills () {
 		var gm = Plane().GetComponent<GameManager>();
 		WeaponLauncher gun = Launcher(Player(), 100), turret = Gun("Turret", V(10, 0, 0), 0, 100);
 		DamageManager a = Target("Tents", V(0, 0, 20), 50), b = Target("Tents", V(10, 0, 20), 50);
@@ -265,7 +265,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G11_PlayerDead_GameManager () {
+	public void PlayerDead_GameManager_GameOver () {
 		var p = Plane();
 		var player = Player();
 		player.AddComponent<DamageManager>().HP = 50;
@@ -276,7 +276,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G12_HealthController () {
+	public void HealthController_CashEmptyBarAndBack () {
 		var d = Player().AddComponent<DamageManager>();
 		var h = Make<HealthController>();
 		PlayerPrefs.SetInt("cash", 1234);
@@ -291,7 +291,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G13_MissionCompleteController () {
+	public void MissionCompleteController_CountsTargetsAndCompletes () {
 		var p = Scene("GamePlay1");
 		var m = p.gameObject.AddComponent<MissionCompleteController>();
 		m.Targetcounter = Part<Text>("Targetcounter");
@@ -306,7 +306,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G14_Pause () {
+	public void Pause_PauseResumeRestartAndMenu () {
 		var p = Scene("scene4");
 		var radar = All("Player")[0].GetComponent<RadarSystem>();
 		Press(KeyCode.Escape);
@@ -328,7 +328,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G15_ammocontroller_AmmoUsedCost () {
+	public void ammocontroller_AmmoUsedCost_AddPricePerShot () {
 		var player = Player();
 		var l = Launcher(player, 0);
 		l.Missile.AddComponent<ammocontroller>().ammoPrice = 200;
@@ -340,7 +340,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G16_HeliActivation () {
+	public void HeliActivation_EnablesFlightWhenPlayerNear () {
 		var player = Body("Gunship", "Player", V(0, 0, 300));
 		var e = new GameObject("FighterAI");
 		var f = e.AddComponent<FlightSystem>();
@@ -357,7 +357,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G17_PlayerController_PlayerManager () {
+	public void PlayerController_PlayerManager_KeysFlyAndFire () {
 		var view = Part<FlightView>("View");
 		var p = new GameObject("Jet");
 		var f = p.AddComponent<FlightSystem>();
@@ -374,7 +374,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G18_jetsInstantiation () {
+	public void jetsInstantiation_SpawnsUpToQuantity () {
 		var j = Make<jetsInstantiation>();
 		j.F16 = Prefab("F16", "jet"); j.Quantity = 2;
 		foreach ((float t, int n) in new[] { (1.9f, 0), (0.2f, 1), (39.8f, 1), (0.4f, 2), (80f, 2) }) {
@@ -384,7 +384,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G19_Explosion () {
+	public void Explosion_PushesBodiesInRadius () {
 		var x = Make<Explosion>();
 		x.Radius = 10; x.Force = 100; x.Sounds = new[] { new AudioClip(), new AudioClip() };
 		GameObject near = Body("Near", "Untagged", V(5, 0, 0)), far = Body("Far", "Untagged", V(20, 0, 0));
@@ -394,7 +394,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G20_ExplosionObject () {
+	public void ExplosionObject_SpawnsScaledPushedPieces () {
 		var x = Make<ExplosionObject>();
 		x.Prefab = Prefab("Piece", "fx"); x.Num = 5; x.RandomScale = true; x.Force = V(50, 50, 50); x.LifeTimeObject = 1;
 		Run();
@@ -404,7 +404,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G21_WaterCollision () {
+	public void WaterCollision_SplashesOnlyOnWater () {
 		var drop = Body("Drop", "Untagged", V(0, 10, 0));
 		drop.AddComponent<WaterCollision>().Effect = Prefab("Splash", "fx");
 		drop.rigidbody.velocity = V(0, -50, 0);
@@ -415,7 +415,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G22_DeadTime () {
+	public void DeadTime_RemovesAfterLifeTime () {
 		var d = Make<DeadTime>();
 		d.LifeTime = 0.5f;
 		Run(0.4f);
@@ -425,7 +425,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G23_fuelControler () {
+	public void fuelControler_LoadsFirstLevelWhenTimeRunsOut () {
 		Make<fuelControler>().t1 = 1;
 		Run(0.9f);
 		Assert.Null(Application.loadedLevelName);
@@ -434,7 +434,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G24_CamController () {
+	public void CamController_TiltsWithInput () {
 		var c = Make<CamController>();
 		Input.SetAxis("Horizontal", 1); Input.SetAxis("Vertical", 1);
 		Frames(10);
@@ -443,7 +443,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G25_SmoothFollowBB_BB1 () {
+	public void SmoothFollowBB_BB1_FollowTheirTargets () {
 		var t = Body("Helper", "Camhelper", V(0, 10, 0));
 		var a = Make<SmoothFollowBB>();
 		var b = Make<SmoothFollowBB1>();
@@ -459,7 +459,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G26_TigerRotorRotation () {
+	public void TigerRotorRotation_SpinsOnChosenAxis () {
 		TigerRotorRotation[] r = { Make<TigerRotorRotation>(), Make<TigerRotorRotation>(), Make<TigerRotorRotation>() };
 		r[0].z = r[0].x = r[1].x = r[2].y = true; r[0].speed = r[1].speed = r[2].speed = 100;
 		Run();
@@ -469,7 +469,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G27_TextActivation () {
+	public void TextActivation_MirrorsActiveState () {
 		var t = Make<TextActivation>();
 		t.enabled = false;
 		Assert.False(t.Description.activeSelf);
@@ -478,7 +478,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G28_velocityMinimizer () {
+	public void velocityMinimizer_KeepsSpeedAndPausesPhysics () {
 		var v = Make<velocityMinimizer>();
 		var r = v.gameObject.AddComponent<Rigidbody>();
 		r.useGravity = false; r.velocity = V(0, 0, 8);
@@ -492,28 +492,28 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G29_MoveForward () {
+	public void MoveForward_MovesTenUnitsASecond () {
 		var h = Make<MoveForward>();
 		Run(1);
 		Assert.Equal(10, h.transform.position.z, 2);
 	}
 
 	[Fact]
-	public void G30_LerpTest () {
+	public void LerpTest_PrintsLerpedX () {
 		Make<LerpTest>();
 		Run();
 		Assert.Equal("11", Assert.Single(Debug.log));
 	}
 
 	[Fact]
-	public void G31_Reset () {
+	public void Reset_BackButtonLoadsMainMenu () {
 		Make<Reset>();
 		Touch(150, 50, 1);
 		Assert.Equal("mainmenu", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void G32_soundController () {
+	public void soundController_PlaysPerSoundSetting () {
 		foreach (int on in new[] { 1, 0 }) {
 			PlayerPrefs.SetInt("sound", on);
 			var a = Part<AudioSource>("Music");
@@ -524,7 +524,7 @@ public class MissionTests : SceneTest {
 	}
 
 	[Fact]
-	public void G33_CallSelectedAd () {
+	public void CallSelectedAd_EveryActionRunsQuietly () {
 		foreach (CallSelectedAd.PerformThis a in System.Enum.GetValues(typeof(CallSelectedAd.PerformThis))) {
 			var c = Make<CallSelectedAd>();
 			c.action = a; c.enabled = false; c.enabled = true;
